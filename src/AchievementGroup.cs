@@ -15,8 +15,12 @@ public class AchievementGroup : MonoBehaviour {
 	void OnEnable() {
 		List<AchivView> opened = new List<AchivView>();
 		
-		// opened is always empty here, so the code below never runs and only the empty label
-		// shows.
+		// Only badges that have a level are laid out; one at level 0 hides itself.
+		foreach (AchivView view in achievs) {
+			if (view.Level > 0)
+				opened.Add(view);
+		}
+		
 		if (opened.Count == 0) {
 			no_achieves_label.SetActive(true);
 			return;

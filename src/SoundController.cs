@@ -38,6 +38,7 @@ public class SoundController : MonoBehaviour
 	IEnumerator cr_OpenDoors() {
 		doors_open.Play();
 		yield return new WaitForSeconds(1);
+		doors_open_announce.Play();
 
 
 	}

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using System;
 
 /// <summary>
-/// Only forwards clicks; IsOn changes only the flag and never swaps image.
+/// Forwards clicks; setting IsOn shows image_on or image_off on image.
 /// </summary>
 public class ToggleButton : MonoBehaviour 
 {
@@ -19,6 +19,7 @@ public class ToggleButton : MonoBehaviour
 		}
 		set { 
 			is_on = value;
+			image.sprite = value ? image_on : image_off;
 		}
 	}
 

@@ -63,9 +63,8 @@ public class Train : MonoBehaviour {
 	}
 
 	public Transform[] GetDoors(bool is_right) {
-		// GetDoors(true) returns left_doors: the flag names the platform side, and doors on the
-		// other side are the ones returned.
-		return is_right ? left_doors : right_doors;
+		// The flag names the platform side, and the doors on that side are returned.
+		return is_right ? right_doors : left_doors;
 	}
 
 	public virtual void Move(float move_speed, Transform target) {

@@ -259,8 +259,10 @@ public class Tutorial : MonoBehaviour {
 		} 
 
 		gameObject.SetActive(true);
+		// On the first run slot 0, the controls intro, comes before the mission's briefing.
+		first_time = StaticData.first_time;
 		// lvl indexes parts directly, so missions must be 1 to 10 to hit a filled slot.
-		lvl = StaticData.CurrentLevel;
+		lvl = first_time ? 0 : StaticData.CurrentLevel;
 		part = 0;
 		_showText();
 

@@ -1,0 +1,4 @@
+public enum NodeType {
+	track,
+	platform
+}

@@ -1,0 +1,5 @@
+public enum UpgradeType {
+    Engine,
+    Brakes,
+    Capacity
+}
