@@ -48,6 +48,7 @@ namespace UnityEngine
             if (component is Transform t) {
                 t.parentTransform = transform.parentTransform;
                 t.children = transform.children;
+                t.localPosition = transform.localPosition;
                 t.children.ForEach(c => c.parentTransform = t);
                 if (t.parentTransform != null) t.parentTransform.children[transform.GetSiblingIndex()] = t;
                 components.Remove(transform);
