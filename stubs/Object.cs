@@ -74,7 +74,9 @@ namespace UnityEngine
             change();
             for (int i = 0; i < tree.Count; i++) {
                 if (before[i]) {
-                    if (!tree[i].activeInHierarchy) tree[i].components.OfType<MonoBehaviour>().ToList().ForEach(b => b.StopAllCoroutines());
+                    if (!tree[i].activeInHierarchy) {
+                        foreach (MonoBehaviour b in tree[i].components.OfType<MonoBehaviour>()) b.StopAllCoroutines();
+                    }
                     continue;
                 }
                 foreach (Component c in tree[i].components.ToList()) {
@@ -148,10 +150,7 @@ namespace UnityEngine
         public Vector3 localPosition;
         public Vector3 localEulerAngles;
 
-        public Transform parent {
-            get { return parentTransform; }
-            set { SetParent(value); }
-        }
+        public Transform parent { get { return parentTransform; } }
 
         public int childCount { get { return children.Count; } }
 

@@ -23,8 +23,8 @@ public abstract class SceneTest {
         Time.timeScale = 1;
     }
 
-    protected static T Make<T>(string name = "Test") where T : Component, new() {
-        return new GameObject(name).AddComponent<T>();
+    protected static T Make<T>() where T : Component, new() {
+        return new GameObject().AddComponent<T>();
     }
 
     protected static GameObject At(float x, float y, float z, Transform parent = null) {
