@@ -72,6 +72,7 @@ public class SoundController : MonoBehaviour
 
 	public void LeaveStation() {
 		on_station = false;
+		StopCoroutine("cr_OnStation");
 		StartCoroutine("cr_EnterTunnel");
 	}
 	

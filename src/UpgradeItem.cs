@@ -43,6 +43,7 @@ public class UpgradeItem : MonoBehaviour {
         if(StaticData.Upgrades[StaticData.SelectedTrain][type].level==StaticData.Upgrades[StaticData.SelectedTrain][type].prices.Length-1) {
             buy_button.SetActive(false);
         } else {
+            buy_button.SetActive(true);
             price_label.text=GetPrice.ToString();
         }
         level_label.text="LEVEL "+(StaticData.Upgrades[StaticData.SelectedTrain][type].level+1);

@@ -137,6 +137,10 @@ namespace UnityEngine
             return StartCoroutine((IEnumerator)Send(methodName));
         }
 
+        public void StopCoroutine(string methodName) {
+            coroutines.RemoveAll(c => c.routine.GetType().Name.StartsWith("<" + methodName + ">"));
+        }
+
         public void StopAllCoroutines() {
             coroutines.Clear();
         }

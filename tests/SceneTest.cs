@@ -15,7 +15,7 @@ public abstract class SceneTest {
         PlayerPrefs.DeleteAll();
         StaticData.Loaded = false;
         StaticData.LastLine = StaticData.CurrentLine = 1;
-        StaticData.CurrentLevel = 0;
+        StaticData.CurrentLevel = StaticData.SelectedTrain = 0;
         StaticData.first_time = true;
         foreach (TrainInfo train in StaticData.trains) {
             train.LoadFromStr("0,0,0,True");

@@ -41,4 +41,18 @@ public class UpgradesTests : SceneTest {
 
         Assert.False(engine.buy_button.activeSelf);
     }
+
+    [Fact]
+    public void AnotherTrainWithALowerLevelCanBuyAgain() {
+        UpgradeItem engine = Engine(1000);
+        StaticData.Upgrades[0][UpgradeType.Engine].level = 8;
+        engine.BuyClick();
+
+        StaticData.SelectedTrain = 1;
+        engine.transform.parent.gameObject.SetActive(false);
+        engine.transform.parent.gameObject.SetActive(true);
+
+        Assert.True(engine.buy_button.activeSelf);
+        Assert.Equal("30", engine.price_label.text);
+    }
 }
