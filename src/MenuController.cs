@@ -105,10 +105,7 @@ public class MenuController : MonoBehaviour {
         Application.OpenURL(URL);
     }
 
-    /// <summary>
-    /// Uses the same key as StaticData.contols.
-    /// </summary>
     public void ChooseSetting(int i) {
-        PlayerPrefs.SetInt("controls", i);
+        PlayerPrefs.SetInt(StaticData.controls, i);
     }
 }

@@ -29,6 +29,6 @@ public class ControlsTests : SceneTest {
     public void ChooseSettingSavesTheControls() {
         Scenes.Menu().ChooseSetting(2);
 
-        Assert.Equal(2, PlayerPrefs.GetInt(StaticData.contols));
+        Assert.Equal(2, PlayerPrefs.GetInt(StaticData.controls));
     }
 }

@@ -44,7 +44,7 @@ public class StaticData {
     const string _engine="engine";
     const string _brakes="brakes";
     const string _capacity="capacity";
-    public const string contols = "controls";
+    public const string controls = "controls";
 
     /// <summary>
     /// Upgrades must exist before Load, because Load copies saved levels into them. Once Loaded is
