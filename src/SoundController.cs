@@ -44,8 +44,8 @@ public class SoundController : MonoBehaviour
 	}
 
 
-	public void CloseDoors(Action close_doors_methos) {
-		StartCoroutine(cr_CloseDoors(close_doors_methos));
+	public void CloseDoors(Action close_doors_method) {
+		StartCoroutine(cr_CloseDoors(close_doors_method));
 	}
 	
 	/// <summary>
